@@ -1,0 +1,9 @@
+using Boo.Lang.Runtime;
+using System;
+[Serializable]
+public enum EaseType {
+		None,
+		In,
+		Out,
+		InOut
+	}
