@@ -54,7 +54,7 @@ public partial class menus : UnityEngine.MonoBehaviour {
             else if (isOnAppTrial != 0 && UnityEngine.Input.GetMouseButtonUp(0) && ButtRect(trial_butt[0]).Contains(UnityEngine.Input.mousePosition)) {
                 menu_sound.Play();
                 // The app quits right after the BuyGame message is sent.
-                DYGGameFifo.SendMsg("BuyGame", "1P");
+                CALBEVIAGameFifo.SendMsg("BuyGame", "1P");
                 UnityEngine.Application.Quit();
             }
             else if (UnityEngine.Input.GetMouseButtonUp(0) && ButtRect(main_butt[0]).Contains(UnityEngine.Input.mousePosition)) {
@@ -1266,7 +1266,7 @@ public partial class menus : UnityEngine.MonoBehaviour {
                 menu_id = 2;
             }else if (UnityEngine.Input.GetMouseButtonUp(0) && ButtRect(buy_butt[1]).Contains(UnityEngine.Input.mousePosition)) {
                 menu_sound.Play();
-                DYGGameFifo.SendMsg("BuyGame", "1P");
+                CALBEVIAGameFifo.SendMsg("BuyGame", "1P");
                 UnityEngine.Application.Quit ();
             }
         }
@@ -1278,7 +1278,7 @@ public partial class menus : UnityEngine.MonoBehaviour {
                 menu_id = 0;
             }else if (UnityEngine.Input.GetMouseButtonUp(0) && ButtRect(buy_butt[1]).Contains(UnityEngine.Input.mousePosition)) {
                 menu_sound.Play();
-                DYGGameFifo.SendMsg("BuyGame", "1P");
+                CALBEVIAGameFifo.SendMsg("BuyGame", "1P");
                 UnityEngine.Application.Quit ();
             }
         }

@@ -1,8 +1,7 @@
 using System;
 using Boo.Lang.Runtime;
 using UnityEngine;
-[Serializable]
-public class menus : MonoBehaviour
+public partial class menus : MonoBehaviour
 {
     public virtual void Main()
     {
