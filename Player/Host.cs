@@ -174,12 +174,16 @@ public class Host
             Input.ReleaseMouse();
             if (!Ended) Frame();
         }
-        else if (words[0] == "key" && words.Length == 2 && Enum.TryParse(words[1], out key))
+        else if ((words[0] == "key" || words[0] == "hold") && words.Length == 2 && Enum.TryParse(words[1], out key))
         {
+            // A held key stays down until a key command on it releases it.
             Input.PressKey(key);
             Frame();
-            Input.ReleaseKey(key);
-            if (!Ended) Frame();
+            if (words[0] == "key")
+            {
+                Input.ReleaseKey(key);
+                if (!Ended) Frame();
+            }
         }
         else if (words[0] == "axis" && words.Length == 3)
         {

@@ -89,6 +89,10 @@ static class MenuLevel
             .8f, .6f, .1f, .15f, .5f, .35f, .3f, .2f);
         menu.options_buttC = Butts("options_buttC", false, .5f, .9f, .9f, .12f, .25f, .1f, .36f, .15f, .5f, .7f, .6f, .05f, .5f, .7f, .045f, .15f,
             .5f, .5f, .045f, .15f, .6f, .3f, .09f, .15f, .9f, .3f, .09f, .15f, .45f, .3f, .15f, .08f, .5f, .5f, .6f, .05f, .75f, .3f, .15f, .08f);
+        // The scene shares one header between the three options tabs: leaving a tab sets its picture.
+        Object.Destroy(menu.options_buttB[0].gameObject);
+        Object.Destroy(menu.options_buttC[0].gameObject);
+        menu.options_buttB[0] = menu.options_buttC[0] = menu.options_buttA[0];
         menu.gamepad_butt = Butts("gamepad_butt", false, .5f, .1f, .36f, .15f, .25f, .9f, .36f, .15f, .25f, .7f, .36f, .15f, .25f, .5f, .36f, .15f,
             .25f, .3f, .36f, .15f, .75f, .9f, .36f, .15f, .75f, .7f, .36f, .15f, .75f, .5f, .36f, .15f);
         menu.gamepadset_butt = Butts("gamepadset_butt", false, .5f, .6f, .6f, .2f, .5f, .3f, .36f, .15f);

@@ -96,7 +96,7 @@ public partial class menus : MonoBehaviour
 					dpad = 6;
 					dpad_pressed = true;
 				}
-			} else if (Input.anyKeyDown && !Input.GetKeyDown (KeyCode.Escape)) {
+			} else if (Input.anyKeyDown && !Input.GetKeyDown (KeyCode.Escape) && !Input.GetKeyDown (KeyCode.JoystickButton1)) {
 				if (!dpad_pressed) {
 					dpad = 5;
 					dpad_pressed = true;

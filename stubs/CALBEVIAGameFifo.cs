@@ -26,9 +26,10 @@ public static class CALBEVIAGameFifo
 
     public static void StopConnect() { Console.WriteLine("fifo: closed"); }
 
-    // The host's side: a message as the platform's remote sends it.
+    // The host's side: a message as the platform's remote sends it. A licence reply comes only from
+    // the licence server, which always refuses: the remote's side refuses to pass one on.
 
-    public static void Queue(string message) { waiting.Enqueue(message); }
+    public static void Queue(string message) { if (!message.StartsWith("License:")) waiting.Enqueue(message); }
 
     public static void Reset() { waiting.Clear(); }
 }

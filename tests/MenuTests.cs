@@ -191,9 +191,11 @@ public class MenuTests
         Assert.Contains("[control_menu[1]]", Shown(printed, "options_buttA[5]"));
         Assert.Contains("[check_tex[1]]", Shown(printed, "options_buttA[7]"));
         printed = game.Run("tap options_buttA[7]", "tap options_buttA[8]", "tap options_tab[1]", "tap options_buttB[4]");
+        Assert.Contains("[option_menu[1]]", Shown(printed, "options_buttA[0]"));
         Assert.Contains("[camera_menu[1]]", Shown(printed, "options_buttB[2]"));
         printed = game.Run("tap options_tab[2]", "drag options_buttC[3] 0.1", "tap options_buttC[5]");
         Assert.Contains("at (0.24, 0.7)", Shown(printed, "options_buttC[3]"));
+        Assert.Contains("[option_menu[2]]", Shown(printed, "options_buttA[0]"));
         Assert.Equal(0, Script<menus>().menu_sound.volume, 3);
         Assert.Contains("[check_tex[1]]", Shown(printed, "options_buttC[5]"));
         printed = game.Run("tap options_buttC[1]");
@@ -203,6 +205,7 @@ public class MenuTests
         printed = game.Run("wait 1", "tap main_butt[2]", "tap options_tab[2]");
         Assert.Contains("at (0.24, 0.7)", Shown(printed, "options_buttC[3]"));
         Assert.Contains("[check_tex[1]]", Shown(printed, "options_buttC[5]"));
+        Assert.Contains("[option_menu[0]]", Shown(game.Run("tap options_tab[0]"), "options_buttA[0]"));
         Assert.Equal(1, PlayerPrefs.GetInt("Camera Mode"));
         Assert.Equal(1, PlayerPrefs.GetInt("ControlAuto"));
         Assert.Equal(1, PlayerPrefs.GetInt("ControlHide"));
@@ -323,6 +326,7 @@ public class MenuTests
         printed = game.Run("wait 11", "device Key:B");
         Assert.NotNull(Shown(printed, "main_butt[0]"));
         Assert.Null(Shown(printed, "challenge_butt[3]"));
+        Assert.Contains("scale (0.396, 0.165)", Shown(game.Run("key JoystickButton1", "wait 1"), "main_butt[4]"));
 
         game.Run("moga");
         game.Level(1);

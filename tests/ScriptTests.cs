@@ -13,7 +13,7 @@ public class ScriptTests
     public void SplashAsksForTheLicenceAndTheRefusalKeepsTheTrial()
     {
         using Game game = new Game().Level(0, "isOnAppTrial", 0);
-        string printed = game.Run("wait 151");
+        string printed = game.Run("wait 5", "device License:Std", "wait 144");
         Assert.Contains("fifo: open", printed);
         Assert.Contains("fifo: send License 1P", printed);
         Assert.DoesNotContain("level 1", printed);
@@ -70,10 +70,7 @@ public class ScriptTests
     {
         using Game game = new Game();
         game.Host.LoadScripts(new[] { "keytest" });
-        game.Run("moga", "axis Horizontal 0.5");
-        Input.PressKey(KeyCode.UpArrow);
-        Input.PressKey((KeyCode)300);
-        game.Host.Frame();
+        game.Run("moga", "axis Horizontal 0.5", "hold UpArrow", "hold 300");
         Assert.Equal(new[] { "Box (200, 0, 200, 30) key=273", "Box (200, 30, 200, 30) key=300", "Box (0, 0, 200, 30) key=300", "Box (0, 30, 200, 30) 0.5" },
             GUI.Drawn.GetRange(0, 4));
         Assert.Contains("Box (0, 300, 200, 30) MOGA Pro", GUI.Drawn);
