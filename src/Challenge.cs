@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// One race as the menu hands it to the race scene: type, track, laps and, for each car, its id,
 /// speed factor and grid offset.

@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// The challenge levels, played in order; ChallengePassed counts how many are passed.
 /// </summary>
