@@ -74,24 +74,34 @@ public class Host
         started.Clear();
     }
 
+    /// <summary>
+    /// Awake, then the notice that the app is not paused, which Unity gives each object that starts.
+    /// </summary>
     void Awake()
     {
         foreach (MonoBehaviour script in Scripts()) Send(script, "Awake");
+        foreach (MonoBehaviour script in Scripts()) Send(script, "OnApplicationPause", false);
     }
 
     /// <summary>
-    /// Start before a script's first Update, then FixedUpdate, Update and OnGUI of every enabled
-    /// script in the order the objects were made; a level change or the quit after the frame.
+    /// Start before a script's first Update, then FixedUpdate, Update and OnGUI (for the layout,
+    /// then the repaint pass) of every enabled script in the order the objects were made; a level
+    /// change or the quit after the frame.
     /// </summary>
     public void Frame()
     {
         foreach (MonoBehaviour script in Scripts())
             if (script.enabled && started.Add(script)) Send(script, "Start");
-        foreach (string message in new[] { "FixedUpdate", "Update", "OnGUI" })
+        foreach (string message in new[] { "FixedUpdate", "Update", "OnGUI Layout", "OnGUI Repaint" })
         {
-            if (message == "OnGUI") GUI.Drawn.Clear();
+            string[] words = message.Split(' ');
+            if (words.Length > 1)
+            {
+                GUI.Drawn.Clear();
+                Event.current.type = (EventType)Enum.Parse(typeof(EventType), words[1]);
+            }
             foreach (MonoBehaviour script in Scripts())
-                if (script != null && script.enabled) Send(script, message);
+                if (script != null && script.enabled) Send(script, words[0]);
         }
         Input.EndFrame();
         Time.time += 1f / 30;

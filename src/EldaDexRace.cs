@@ -29,8 +29,11 @@ public class EldaDexRace : MonoBehaviour
       //
       // left 0, right 180
       //
+      // OnGUI runs for the layout and the repaint pass of every frame; the message is read in
+      // the repaint pass alone.
+      if(Event.current.type != EventType.Repaint) return;
       string sMsg = CALBEVIAGameFifo.GetCALBEVIAMsg();
-      // Cleared on every OnGUI call, so a key code lasts one call.
+      // Cleared on every repaint, so a key code lasts one frame.
       dir = 0;
       if(sMsg != string.Empty)
 		  {
@@ -50,7 +53,7 @@ public class EldaDexRace : MonoBehaviour
         else if(sMsg == "Backward:Up") brake = false;
         if(sMsg.Substring(0,3) == "Ang")
         {
-		  	  float angle = float.Parse(sMsg.Substring(4));
+		  	  float angle = float.Parse(sMsg.Substring(4), System.Globalization.CultureInfo.InvariantCulture);
           // Maps 0..180 degrees to -1..1: 0 gives -1, 90 gives 0, 180 gives 1.
           tilt = (angle -90)/90.0f;
         }

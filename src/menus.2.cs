@@ -765,7 +765,8 @@ public partial class menus : UnityEngine.MonoBehaviour {
                 // The unlock check uses equality, so only cars and tracks whose requirement equals
                 // the new ChallengePassed pop up. Items unlocked by earlier passes are not
                 // announced again. Leaving for state 29 or 30 pauses the countdown at 31. The
-                // popups return to 28, which then continues from 30.
+                // popups return to 28, which then continues from 30. When a car and a track unlock
+                // together, the track popup shows over the car popup and hands over to it (29).
                 for (a = 0; (a < cars_unlock.Length); a++) {
                     if ((cars_unlock[a] == ChallengePassed)) {
                         pos_sound.Play();
@@ -863,7 +864,7 @@ public partial class menus : UnityEngine.MonoBehaviour {
                 ((UnityEngine.GUITexture)(challenge_butt[2].GetComponent(typeof(UnityEngine.GUITexture)))).enabled = true;
                 ((UnityEngine.GUITexture)(challenge_butt[4].GetComponent(typeof(UnityEngine.GUITexture)))).enabled = true;
                 ((UnityEngine.GUITexture)(challenge_butt[5].GetComponent(typeof(UnityEngine.GUITexture)))).enabled = true;
-                menu_id = 28;
+                menu_id = (((UnityEngine.GUITexture)(unlockcar_butt[1].GetComponent(typeof(UnityEngine.GUITexture)))).enabled ? 29 : 28);
             }
         }
         else if (menu_id == 31) {

@@ -44,8 +44,7 @@ public partial class menus : MonoBehaviour
 	
 	public void OnApplicationPause(bool pauseStatus) // ANDROID EXIT APP
 	{
-		// This quits on any pause notification, whatever pauseStatus is.
-		Application.Quit();
+		if (pauseStatus) Application.Quit();
 	}
 
 	// Setup functions	

@@ -830,7 +830,7 @@ public partial class menus : MonoBehaviour
 				challenge_butt[2].GetComponent<GUITexture> ().enabled = true;
 				challenge_butt[4].GetComponent<GUITexture> ().enabled = true;
 				challenge_butt[5].GetComponent<GUITexture> ().enabled = true;
-				menu_id = 28;
+				menu_id = unlockcar_butt[1].GetComponent<GUITexture> ().enabled ? 29 : 28;
 			} else {
 				unlocktrk_butt[1].transform.localScale = new Vector3 (0.396f, 0.165f, 1);
 				unlocktrk_butt[1].guiTexture.color = cl1;
@@ -876,7 +876,7 @@ public partial class menus : MonoBehaviour
 					menu_id = 32;
 				} else if (dpad == 2 || dpad == 5) {
 					menu_sound.Play ();
-					focus_index = 3;
+					focus_index = 1;
 				}
 			} else if (focus_index == 1) {		// Control Scheme
 				options_buttA[3].guiTexture.color = cl1;

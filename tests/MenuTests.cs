@@ -105,9 +105,12 @@ public class MenuTests
     public void APassedChallengeAnnouncesAnUnlockedCarAndTheLastOneEndsInTheCredits()
     {
         using Game car = new Game().Level(1, "awake_id", 2, "IsPassed", 1, "ChallengePassed", 2);
+        Script<menus>().tracks_unlock[2] = 2;
         string printed = car.Run("wait 59");
         Assert.Contains("[Cars_menu[2]]", Shown(printed, "unlockcar_butt[3]"));
-        Assert.Null(Shown(printed, "unlocktrk_butt[3]"));
+        Assert.Contains("[Tracks_menu[2]]", Shown(printed, "unlocktrk_butt[3]"));
+        printed = car.Run("tap unlocktrk_butt[1]", "tap unlockcar_butt[1]");
+        Assert.Null(Shown(printed, "unlockcar_butt[3]"));
 
         using Game last = new Game().Level(1, "awake_id", 2, "IsPassed", 1, "ChallengePassed", 4);
         printed = last.Run("wait 61");
@@ -334,6 +337,7 @@ public class MenuTests
         Assert.Contains("scale (0.396, 0.165)", Shown(printed, "main_butt[1]"));
         printed = game.Run("axis P1 Vertical 1", "axis P1 Vertical 0", "key Joystick1Button14");
         Assert.NotNull(Shown(printed, "options_buttA[1]"));
+        Assert.NotNull(Shown(game.Run("device Key:Down", "device Key:A"), "tilt_butt[2]"));
     }
 
     [Fact]
@@ -343,7 +347,8 @@ public class MenuTests
         Assert.Contains("GUI DrawTexture (0, 0, 800, 480) fadeTexture", game.Run("wait 1", "tap main_butt[0]", "tap challenge_butt[2]"));
 
         using Game paused = new Game().Level(1);
-        string printed = paused.Run("wait 1", "pause");
+        Assert.DoesNotContain("quit", paused.Run("wait 1"));
+        string printed = paused.Run("pause");
         Assert.Contains("quit", printed);
         Assert.True(paused.Host.Ended);
     }

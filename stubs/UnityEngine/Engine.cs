@@ -27,6 +27,17 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>
+    /// The GUI event that OnGUI is called for: the host sets the layout, then the repaint pass.
+    /// </summary>
+    public class Event
+    {
+        public static Event current = new Event();
+        public EventType type;
+    }
+
+    public enum EventType { Layout, Repaint }
+
     public static class Screen
     {
         public static int width = 800;
