@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine (UnityEngine), which can't be had here: the GUI, screen, application,
-// time and saved preferences, with only the members that the game's scripts use.
+// Stand-in for the Unity engine (UnityEngine), which can't be had here: the GUI and its event, screen,
+// application, time and saved preferences, with only the members that the game's scripts use.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -9,7 +9,7 @@ using System.Linq;
 namespace UnityEngine
 {
     /// <summary>
-    /// Draws nothing: what one frame drew is kept for the host to show.
+    /// Draws nothing: what the last OnGUI pass drew is kept for the host to show.
     /// </summary>
     public static class GUI
     {
