@@ -1193,11 +1193,11 @@ public partial class menus : MonoBehaviour
 					focus_index = 2;
 				} else if (dpad == 5) {
 					menu_sound.Play ();
-					if (IGM != 0) {
-						IGM = 0;
+					if (InGameMenuFlag != 0) {
+						InGameMenuFlag = 0;
 						options_buttC[5].GetComponent<GUITexture> ().texture = check_tex[0];
 					} else {
-						IGM = 1;
+						InGameMenuFlag = 1;
 						options_buttC[5].GetComponent<GUITexture> ().texture = check_tex[1];
 					}
 				}
@@ -1216,11 +1216,11 @@ public partial class menus : MonoBehaviour
 					focus_index = 2;
 				} else if (dpad == 5) {
 					menu_sound.Play ();
-					if (RPM != 0) {
-						RPM = 0;
+					if (RpmDisplay != 0) {
+						RpmDisplay = 0;
 						options_buttC[6].GetComponent<GUITexture> ().texture = check_tex[0];
 					} else {
-						RPM = 1;
+						RpmDisplay = 1;
 						options_buttC[6].GetComponent<GUITexture> ().texture = check_tex[1];
 					}
 				}

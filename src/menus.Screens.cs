@@ -156,7 +156,7 @@ public partial class menus : MonoBehaviour
 	    for (var i = 0; i<Cars.Length; i++)
 			dot_arr[i] = (Transform)Instantiate(select_dot, new Vector3(0.5f-0.025f*(Cars.Length-1)+i*(0.05f), 0.19f, 0), Quaternion.identity);
 		
-	    ((GUITexture)dot_arr[CarId].GetComponent(typeof(GUITexture))).texture = dot_tex[1];
+	    ((GUITexture)dot_arr[car_id].GetComponent(typeof(GUITexture))).texture = dot_tex[1];
 
 
       	transform.localEulerAngles = new Vector3(6,0,0);
@@ -164,7 +164,7 @@ public partial class menus : MonoBehaviour
 
 		// A car whose unlock value is above ChallengePassed is locked, and challenge_butt[8] marks
 		// it.
-		if (cars_unlock[CarId] > ChallengePassed) 
+		if (cars_unlock[car_id] > ChallengePassed) 
 			((GUITexture)challenge_butt[8].GetComponent(typeof(GUITexture))).enabled = true;
 		else 
 			((GUITexture)challenge_butt[8].GetComponent(typeof(GUITexture))).enabled = false;
@@ -313,7 +313,7 @@ public partial class menus : MonoBehaviour
       	{
       		if (i == 0)
       		{
-      			single_level.car_id[i] = CarId;
+      			single_level.car_id[i] = car_id;
       			// This maps SpeedP to a multiplier: 0 gives 0.5, 2 gives 1.0 and 4 gives 1.5.
       			// SpeedAI uses the same mapping below.
       			single_level.car_speed[i] = SpeedP*0.25f+0.5f;
@@ -322,7 +322,7 @@ public partial class menus : MonoBehaviour
       		{
       			// Opponents take the cars after the player's, wrapping round. CircleIndex only
       			// covers one wrap, so CarCount must not exceed Cars.Length + 1.
-      			single_level.car_id[i] = CircleIndex(CarId + i, Cars.Length);
+      			single_level.car_id[i] = CircleIndex(car_id + i, Cars.Length);
 			    single_level.car_speed[i] = SpeedAI*0.25f+0.5f;
       		}
       		// This places cars 3 apart, ending at 0 for the last car. With 4 cars the player is at
@@ -355,11 +355,11 @@ public partial class menus : MonoBehaviour
     	for (var j = 0; j<Cars.Length; j++)
 			dot_arr[j] = (Transform)Instantiate(select_dot, new Vector3(0.5f-0.025f*(Cars.Length-1)+j*(0.05f), 0.19f, 0), Quaternion.identity);
 		
-	    ((GUITexture)dot_arr[CarId].GetComponent(typeof(GUITexture))).texture = dot_tex[1];
+	    ((GUITexture)dot_arr[car_id].GetComponent(typeof(GUITexture))).texture = dot_tex[1];
     	// The showcase car was destroyed in GoTracks, so it is rebuilt here.
-    	InstanCar(CarId);
+    	InstanCar(car_id);
 
-		if (cars_unlock[CarId] > ChallengePassed) 
+		if (cars_unlock[car_id] > ChallengePassed) 
 			((GUITexture)challenge_butt[8].GetComponent(typeof(GUITexture))).enabled = true;
 		else 
 			((GUITexture)challenge_butt[8].GetComponent(typeof(GUITexture))).enabled = false;

@@ -36,13 +36,13 @@ public partial class menus : UnityEngine.MonoBehaviour {
                     for (a = 0; (a < Cars.Length); a++) {
                         dot_arr[a] = ((UnityEngine.Transform)(UnityEngine.Object.Instantiate(select_dot, new UnityEngine.Vector3(0.5f - (0.025f * (Cars.Length - 1)) + (a * 0.05f), 0.19f, 0), UnityEngine.Quaternion.identity)));
                     }
-                    ((UnityEngine.GUITexture)(dot_arr[CarId].GetComponent(typeof(UnityEngine.GUITexture)))).texture = dot_tex[1];
+                    ((UnityEngine.GUITexture)(dot_arr[car_id].GetComponent(typeof(UnityEngine.GUITexture)))).texture = dot_tex[1];
                     transform.localEulerAngles = new UnityEngine.Vector3(6, 0, 0);
                     transform.camera.fov = 32;
-                    // A car is locked while the number of challenges it needs, cars_unlock[CarId],
+                    // A car is locked while the number of challenges it needs, cars_unlock[car_id],
                     // exceeds ChallengePassed. The lock icon challenge_butt[8] is shared by the
                     // car, track and challenge screens.
-                    if ((cars_unlock[CarId] > ChallengePassed)) {
+                    if ((cars_unlock[car_id] > ChallengePassed)) {
                         ((UnityEngine.GUITexture)(challenge_butt[8].GetComponent(typeof(UnityEngine.GUITexture)))).enabled = true;
                     }
                     else {
@@ -126,7 +126,7 @@ public partial class menus : UnityEngine.MonoBehaviour {
                     ShowButts(trial_butt,true);
                 }
                 // The showroom car is recreated for the main screen.
-                InstanCar(CarId);
+                InstanCar(car_id);
                 menu_id = 0;
                 focus_index = 0;
             }
@@ -307,7 +307,7 @@ public partial class menus : UnityEngine.MonoBehaviour {
             else if (UnityEngine.Input.GetMouseButtonUp(0) && ButtRect(car_butt[2]).Contains(UnityEngine.Input.mousePosition)) {
                 // A locked car opens the unlock popup, state 14, and the lock icon stays enlarged.
                 // No fallthrough reset runs until the popup returns to state 11.
-                if ((cars_unlock[CarId] > ChallengePassed)) {
+                if ((cars_unlock[car_id] > ChallengePassed)) {
                     neg_sound.Play();
                     SetLocalScale(challenge_butt[8], 0.18f, 0.29f);
                     ShowButts(unlock_butt, true);
@@ -326,7 +326,7 @@ public partial class menus : UnityEngine.MonoBehaviour {
                         UnityEngine.Object.Destroy(dot_arr[a].gameObject);
                     }
                     // dot_arr is resized to the track count, so every later index into it uses
-                    // track_id, not CarId.
+                    // track_id, not car_id.
                     dot_arr = new UnityEngine.Transform[Tracks_menu.Length];
                     for (a = 0; (a < Tracks_menu.Length); a++) {
                         dot_arr[a] = ((UnityEngine.Transform)(UnityEngine.Object.Instantiate(select_dot, new UnityEngine.Vector3(0.5f - (0.025f * (Tracks_menu.Length - 1)) + (a * 0.05f), 0.19f, 0), UnityEngine.Quaternion.identity)));
@@ -350,14 +350,14 @@ public partial class menus : UnityEngine.MonoBehaviour {
             else if (UnityEngine.Input.GetMouseButtonUp(0) && ButtRect(car_butt[3]).Contains(UnityEngine.Input.mousePosition)) {
                 ((UnityEngine.GUITexture)(car_butt[3].GetComponent(typeof(UnityEngine.GUITexture)))).texture = left_butt_tex[1];
                 menu_sound.Play();
-                // The old car is destroyed before CarId changes, and InstanCar then builds the
+                // The old car is destroyed before car_id changes, and InstanCar then builds the
                 // newly selected one.
                 UnityEngine.Object.Destroy(mycar.gameObject);
-                ((UnityEngine.GUITexture)(dot_arr[CarId].GetComponent(typeof(UnityEngine.GUITexture)))).texture = dot_tex[0];
-                CarId = CircleIndex((CarId - 1),Cars.Length);
-                ((UnityEngine.GUITexture)(dot_arr[CarId].GetComponent(typeof(UnityEngine.GUITexture)))).texture = dot_tex[1];
-                InstanCar(CarId);
-                if ((cars_unlock[CarId] > ChallengePassed)) {
+                ((UnityEngine.GUITexture)(dot_arr[car_id].GetComponent(typeof(UnityEngine.GUITexture)))).texture = dot_tex[0];
+                car_id = CircleIndex((car_id - 1),Cars.Length);
+                ((UnityEngine.GUITexture)(dot_arr[car_id].GetComponent(typeof(UnityEngine.GUITexture)))).texture = dot_tex[1];
+                InstanCar(car_id);
+                if ((cars_unlock[car_id] > ChallengePassed)) {
                     ((UnityEngine.GUITexture)(challenge_butt[8].GetComponent(typeof(UnityEngine.GUITexture)))).enabled = true;
                 }
                 else {
@@ -368,11 +368,11 @@ public partial class menus : UnityEngine.MonoBehaviour {
                 ((UnityEngine.GUITexture)(car_butt[4].GetComponent(typeof(UnityEngine.GUITexture)))).texture = right_butt_tex[1];
                 menu_sound.Play();
                 UnityEngine.Object.Destroy(mycar.gameObject);
-                ((UnityEngine.GUITexture)(dot_arr[CarId].GetComponent(typeof(UnityEngine.GUITexture)))).texture = dot_tex[0];
-                CarId = CircleIndex((CarId + 1),Cars.Length);
-                ((UnityEngine.GUITexture)(dot_arr[CarId].GetComponent(typeof(UnityEngine.GUITexture)))).texture = dot_tex[1];
-                InstanCar(CarId);
-                if ((cars_unlock[CarId] > ChallengePassed)) {
+                ((UnityEngine.GUITexture)(dot_arr[car_id].GetComponent(typeof(UnityEngine.GUITexture)))).texture = dot_tex[0];
+                car_id = CircleIndex((car_id + 1),Cars.Length);
+                ((UnityEngine.GUITexture)(dot_arr[car_id].GetComponent(typeof(UnityEngine.GUITexture)))).texture = dot_tex[1];
+                InstanCar(car_id);
+                if ((cars_unlock[car_id] > ChallengePassed)) {
                     ((UnityEngine.GUITexture)(challenge_butt[8].GetComponent(typeof(UnityEngine.GUITexture)))).enabled = true;
                 }
                 else {
@@ -395,14 +395,14 @@ public partial class menus : UnityEngine.MonoBehaviour {
                     UnityEngine.Object.Destroy(dot_arr[a].gameObject);
                 }
                 // The track dots are destroyed and the car dots rebuilt, so dot_arr matches
-                // Cars.Length again before CarId indexes it.
+                // Cars.Length again before car_id indexes it.
                 dot_arr = new UnityEngine.Transform[Cars.Length];
                 for (a = 0; (a < Cars.Length); a++) {
                     dot_arr[a] = ((UnityEngine.Transform)(UnityEngine.Object.Instantiate(select_dot, new UnityEngine.Vector3(0.5f - (0.025f * (Cars.Length - 1)) + (a * 0.05f), 0.19f, 0), UnityEngine.Quaternion.identity)));
                 }
-                ((UnityEngine.GUITexture)(dot_arr[CarId].GetComponent(typeof(UnityEngine.GUITexture)))).texture = dot_tex[1];
-                InstanCar(CarId);
-                if ((cars_unlock[CarId] > ChallengePassed)) {
+                ((UnityEngine.GUITexture)(dot_arr[car_id].GetComponent(typeof(UnityEngine.GUITexture)))).texture = dot_tex[1];
+                InstanCar(car_id);
+                if ((cars_unlock[car_id] > ChallengePassed)) {
                     ((UnityEngine.GUITexture)(challenge_butt[8].GetComponent(typeof(UnityEngine.GUITexture)))).enabled = true;
                 }
                 else {
@@ -444,7 +444,7 @@ public partial class menus : UnityEngine.MonoBehaviour {
                     // entries, which is up to 4 by the clamp in state 13.
                     for (a = 0; (a < CarCount); a++) {
                         if ((a == 0)) {
-                            single_level.car_id[a] = CarId;
+                            single_level.car_id[a] = car_id;
                             // SpeedP 0..3 gives a speed factor of 0.5, 0.75, 1.0 or 1.25. SpeedAI
                             // is capped at 2, so opponents get at most 1.0.
                             single_level.car_speed[a] = ((SpeedP * 0.25f) + 0.5f);
@@ -452,8 +452,8 @@ public partial class menus : UnityEngine.MonoBehaviour {
                         else {
                             // Opponents take the next car ids after the player's, so they differ
                             // from the player's car as long as Cars.Length is at least CarCount.
-                            // For example, with 5 cars and CarId 3, opponents get 4, 0 and 1.
-                            single_level.car_id[a] = CircleIndex((CarId + a),Cars.Length);
+                            // For example, with 5 cars and car_id 3, opponents get 4, 0 and 1.
+                            single_level.car_id[a] = CircleIndex((car_id + a),Cars.Length);
                             single_level.car_speed[a] = ((SpeedAI * 0.25f) + 0.5f);
                         }
                         // The grid offsets put the player last and space the cars 3 apart. With
@@ -569,11 +569,11 @@ public partial class menus : UnityEngine.MonoBehaviour {
                 single_level.CarCount = CarCount;
                 for (a = 0; (a < CarCount); a++) {
                     if ((a == 0)) {
-                        single_level.car_id[a] = CarId;
+                        single_level.car_id[a] = car_id;
                         single_level.car_speed[a] = ((SpeedP * 0.25f) + 0.5f);
                     }
                     else {
-                        single_level.car_id[a] = CircleIndex((CarId + a),Cars.Length);
+                        single_level.car_id[a] = CircleIndex((car_id + a),Cars.Length);
                         single_level.car_speed[a] = ((SpeedAI * 0.25f) + 0.5f);
                     }
                     single_level.car_grid[a] = ((a - CarCount + 1) * 3);
@@ -796,7 +796,7 @@ public partial class menus : UnityEngine.MonoBehaviour {
                     ShowButts(challenge_butt, false);
                     SetPositionY(credits_butt[1], -0.8f);
                     ShowButts(credits_butt, true);
-                    InstanCar(CarId);
+                    InstanCar(car_id);
                     menu_id = 5;
                 }
                 else {
@@ -875,7 +875,7 @@ public partial class menus : UnityEngine.MonoBehaviour {
                 if((isOnAppTrial) != 0){
                     ShowButts(trial_butt,true);
                 }
-                InstanCar(CarId);
+                InstanCar(car_id);
                 // Options are saved only when leaving the options. Switching tabs between 31, 32
                 // and 33 does not save.
                 SaveOptions();
@@ -977,7 +977,7 @@ public partial class menus : UnityEngine.MonoBehaviour {
                 if((isOnAppTrial) != 0){
                     ShowButts(trial_butt,true);
                 }
-                InstanCar(CarId);
+                InstanCar(car_id);
                 SaveOptions();
                 menu_id = 0;
             }
@@ -1054,7 +1054,7 @@ public partial class menus : UnityEngine.MonoBehaviour {
                 if((isOnAppTrial) != 0){
                     ShowButts(trial_butt,true);
                 }
-                InstanCar(CarId);
+                InstanCar(car_id);
                 SaveOptions();
                 menu_id = 0;
             }

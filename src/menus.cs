@@ -74,7 +74,6 @@ public partial class menus : MonoBehaviour {
 	
 	private int menu_id;
 	private int car_id;
-	private int CarId { get { return car_id; } set { car_id = value; } }
 	private int track_id;
 	
 	private int ChallengeLevel = -1;
@@ -106,11 +105,9 @@ public partial class menus : MonoBehaviour {
 	private float volume_sfx = 0.9f;
 	private float volume_music = 0.9f;
 	
-	private int IGM;
-	private int InGameMenuFlag { get { return IGM; } set { IGM = value; } }
+	private int InGameMenuFlag;
 	
-	private int RPM=1;
-	private int RpmDisplay { get { return RPM; } set { RPM = value; } }
+	private int RpmDisplay=1;
 	
 	private int Control_steerL = 276;
 	private int Control_steerR = 275;
