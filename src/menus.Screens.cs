@@ -106,10 +106,10 @@ public partial class menus : MonoBehaviour
 		{
                     // The original aspect is stored in z so ButtScreenRatio can restore it later.
                     // A zero y scale makes this infinite.
-                    float y = butt_arr[i].localScale.x / butt_arr[i].localScale.y;
-                    Vector3 z = butt_arr[i].localScale;
-                    z.z = y;
-                    butt_arr[i].localScale = z;
+                    float aspect = butt_arr[i].localScale.x / butt_arr[i].localScale.y;
+                    Vector3 scale = butt_arr[i].localScale;
+                    scale.z = aspect;
+                    butt_arr[i].localScale = scale;
 		}
 	}
 	
@@ -121,9 +121,9 @@ public partial class menus : MonoBehaviour
                     // 800x480 layout, so ButtRatio must run first. For example, x=0.2, z=2 and
                     // ratio 800/480 give y=0.2/2*1.667*0.6=0.1.
                     float y = butt_arr[i].localScale.x / butt_arr[i].localScale.z * ratio / 800 * 480;
-                    Vector3 z = butt_arr[i].localScale;
-                    z.y = y;
-                    butt_arr[i].localScale = z;
+                    Vector3 scale = butt_arr[i].localScale;
+                    scale.y = y;
+                    butt_arr[i].localScale = scale;
 		}
 	}
 

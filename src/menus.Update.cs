@@ -1160,7 +1160,7 @@ public partial class menus : UnityEngine.MonoBehaviour {
             dpad_pressed = true;
             // A zero result counts as no key pressed. Any non-zero result is stored as the binding
             // below.
-            int Gget = GetControl();
+            int control_code = GetControl();
             // The back tap and Escape are checked before the read key, so they cancel the binding
             // instead of being bound.
             if ((UnityEngine.Input.GetMouseButtonUp(0) && ButtRect(gamepadset_butt[1]).Contains(UnityEngine.Input.mousePosition)) || UnityEngine.Input.GetKeyUp(UnityEngine.KeyCode.Escape)) {
@@ -1168,27 +1168,27 @@ public partial class menus : UnityEngine.MonoBehaviour {
                 ShowButts(gamepadset_butt, false);
                 menu_id = 34;
             }
-            else if ((Gget != 0)) {
+            else if ((control_code != 0)) {
                 if ((Control_index == 1)) {
-                    Control_steerL = Gget;
+                    Control_steerL = control_code;
                 }
                 else if ((Control_index == 2)) {
-                    Control_steerR = Gget;
+                    Control_steerR = control_code;
                 }
                 else if ((Control_index == 3)) {
-                    Control_acc = Gget;
+                    Control_acc = control_code;
                 }
                 else if ((Control_index == 4)) {
-                    Control_brake = Gget;
+                    Control_brake = control_code;
                 }
                 else if ((Control_index == 5)) {
-                    Control_camera = Gget;
+                    Control_camera = control_code;
                 }
                 else if ((Control_index == 6)) {
-                    Control_reset = Gget;
+                    Control_reset = control_code;
                 }
                 else if ((Control_index == 7)) {
-                    Control_pause = Gget;
+                    Control_pause = control_code;
                 }
                 menu_sound.Play();
                 ShowButts(gamepadset_butt, false);
