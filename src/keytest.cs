@@ -18,9 +18,6 @@ public class keytest : MonoBehaviour
         int key = 0;
         int row = 0;
         int lastKey = 0;
-        row = 0;
-        lastKey = 0;
-        key = 0;
         // Polls every KeyCode value from 0 to 569, stacking one box per held key down the second
         // column.
         while (key < 570)
@@ -28,7 +25,7 @@ public class keytest : MonoBehaviour
             if (Input.GetKey((KeyCode)key))
             {
                 lastKey = key;
-                GUI.Box(new Rect(200f, (float)(row * 30), 200f, 30f), RuntimeServices.op_Addition("key=", lastKey).ToString());
+                GUI.Box(new Rect(200f, row * 30, 200f, 30f), RuntimeServices.op_Addition("key=", lastKey).ToString());
                 row++;
             }
             key++;
@@ -48,7 +45,7 @@ public class keytest : MonoBehaviour
         // Joystick names are listed from y=300 down, one 30-pixel row each.
         for (key = 0; key < Input.GetJoystickNames().Length; key++)
         {
-            GUI.Box(new Rect(0f, (float)(300 + 30 * key), 200f, 30f), Input.GetJoystickNames()[key]);
+            GUI.Box(new Rect(0f, 300 + 30 * key, 200f, 30f), Input.GetJoystickNames()[key]);
         }
     }
     public virtual void Main()

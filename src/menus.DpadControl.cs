@@ -179,9 +179,8 @@ public partial class menus : MonoBehaviour
 				ShowButts (trial_butt, false);
 				// The credits panel element is reset to y = -0.8 before it is shown. Leaving the
 				// credits resets it the same way.
-				float y = -0.8f;
 				Vector3 v3p = credits_butt[1].position;
-				v3p.y = y;
+				v3p.y = -0.8f;
 				credits_butt[1].position = v3p;
 				ShowButts (credits_butt, true);
 				menu_id = 5;
@@ -1401,9 +1400,8 @@ public partial class menus : MonoBehaviour
 			if (dpad == 5 || dpad == 6) {
 				menu_sound.Play ();
 				ShowButts (credits_butt, false);
-				float y = -0.8f;
 				Vector3 v3p = credits_butt[1].position;
-				v3p.y = y;
+				v3p.y = -0.8f;
 				credits_butt[1].position = v3p;
 				ShowButts (main_butt, true);
 				if (isOnAppTrial != 0) ShowButts (trial_butt, true);

@@ -13,7 +13,7 @@ public partial class menus : MonoBehaviour {
 		dot_arr[ChallengeLevel].GetComponent<GUITexture>().texture = dot_tex[1];
 		challenge_butt[3].GetComponent<GUIText>().text = (ChallengeLevel + 1) + "/" + (challengelist.levels.Length);
 		challenge_butt[7].GetComponent<GUITexture>().texture = Cars_menu[challengelist.levels[ChallengeLevel].car_id[0]];
-		challenge_butt[9].GetComponent<GUIText>().text = ((int)(challengelist.levels[ChallengeLevel].GameLaps)).ToString();
+		challenge_butt[9].GetComponent<GUIText>().text = challengelist.levels[ChallengeLevel].GameLaps.ToString();
 		challenge_butt[10].GetComponent<GUITexture>().texture = race_type[challengelist.levels[ChallengeLevel].game_type];
 		// The passed mark shows only on levels below ChallengePassed. The level equal to
 		// ChallengePassed is the next one to play, so it stays unlocked but unmarked.
@@ -25,14 +25,14 @@ public partial class menus : MonoBehaviour {
 			challenge_butt[10].GetComponent<GUITexture>().enabled = false;
 			challenge_butt[14].GetComponent<GUITexture>().enabled = false;
 		} else {
-			challenge_butt[9].GetComponent<GUIText>().text = ((int)(challengelist.levels[ChallengeLevel].GameLaps)).ToString();
+			challenge_butt[9].GetComponent<GUIText>().text = challengelist.levels[ChallengeLevel].GameLaps.ToString();
 			challenge_butt[7].GetComponent<GUITexture>().enabled = true;
 			challenge_butt[10].GetComponent<GUITexture>().enabled = true;
 			challenge_butt[14].GetComponent<GUITexture>().enabled = true;
 		}
 		// A fresh track preview is created at x = 1.3 in viewport units, which is right of the
 		// visible 0..1 range. slide_count is set alongside it.
-		track_inst = (Transform)Instantiate(track_butt[6],new Vector3((float)1.3,(float)0.51,(float)0), Quaternion.identity);
+		track_inst = (Transform)Instantiate(track_butt[6],new Vector3(1.3f,0.51f,0), Quaternion.identity);
 		track_inst.GetComponent<GUITexture>().texture = Tracks_menu[challengelist.levels[ChallengeLevel].track_id];
 		slide_count=10;
 		// Locked levels get the dark track image and the lock overlay instead of the real track.
@@ -44,7 +44,7 @@ public partial class menus : MonoBehaviour {
 			challenge_butt[10].GetComponent<GUITexture>().enabled = false;
 		} else {
 			challenge_butt[8].GetComponent<GUITexture>().enabled = false;
-			challenge_butt[9].GetComponent<GUIText>().text = ((int)(challengelist.levels[ChallengeLevel].GameLaps)).ToString();
+			challenge_butt[9].GetComponent<GUIText>().text = challengelist.levels[ChallengeLevel].GameLaps.ToString();
 			track_inst.GetComponent<GUITexture>().texture = Tracks_menu[challengelist.levels[ChallengeLevel].track_id];
 			challenge_butt[7].GetComponent<GUITexture>().enabled = true;
 			challenge_butt[10].GetComponent<GUITexture>().enabled = true;
@@ -71,8 +71,8 @@ public partial class menus : MonoBehaviour {
 		
 		// The knob sits 0.26 either side of the bar centre. Volume 0 puts it at centre - 0.26, 0.5
 		// at the centre, and 1 at centre + 0.26.
-		options_buttC[3].position = new Vector3((options_buttC[2].position.x - (float)0.26) + (float)(volume_sfx*0.52),options_buttC[3].position.y,options_buttC[3].position.z);
-		options_buttC[4].position = new Vector3((options_buttC[2].position.x - (float)0.26) + (float)(volume_music*0.52),options_buttC[4].position.y,options_buttC[4].position.z);
+		options_buttC[3].position = new Vector3((options_buttC[2].position.x - 0.26f) + (float)(volume_sfx*0.52),options_buttC[3].position.y,options_buttC[3].position.z);
+		options_buttC[4].position = new Vector3((options_buttC[2].position.x - 0.26f) + (float)(volume_music*0.52),options_buttC[4].position.y,options_buttC[4].position.z);
 		
 		options_buttC[5].GetComponent<GUITexture>().texture = check_tex[InGameMenuFlag];
 		options_buttC[6].GetComponent<GUITexture>().texture = check_tex[RpmDisplay];
@@ -96,7 +96,7 @@ public partial class menus : MonoBehaviour {
 		dot_arr = new Transform[challengelist.levels.Length];
 		for (int i = 0; i < challengelist.levels.Length; i++){
 			// Dots are 0.03 apart and centred on 0.5. With 5 levels they run from 0.44 to 0.56.
-			dot_arr[i] = (Transform)Instantiate(select_dot,new Vector3(0.5f - 0.015f*(challengelist.levels.Length-1)+(i*0.03f),0.17f,(float)0), Quaternion.identity);
+			dot_arr[i] = (Transform)Instantiate(select_dot,new Vector3(0.5f - 0.015f*(challengelist.levels.Length-1)+(i*0.03f),0.17f,0), Quaternion.identity);
 			if (i < ChallengePassed) dot_arr[i].GetComponent<GUITexture>().texture = dot_tex[2];
 		}
 		dot_arr[ChallengeLevel].GetComponent<GUITexture>().texture = dot_tex[1];
@@ -104,10 +104,10 @@ public partial class menus : MonoBehaviour {
 		challenge_butt[3].GetComponent<GUIText>().text = (ChallengeLevel + 1) + "/" + (challengelist.levels.Length);
 		challenge_butt[6].GetComponent<GUITexture>().texture = Tracks_menu[challengelist.levels[ChallengeLevel].track_id];
 		challenge_butt[7].GetComponent<GUITexture>().texture = Cars_menu[challengelist.levels[ChallengeLevel].car_id[0]];
-		challenge_butt[9].GetComponent<GUIText>().text = ((int)(challengelist.levels[ChallengeLevel].GameLaps)).ToString();
+		challenge_butt[9].GetComponent<GUIText>().text = challengelist.levels[ChallengeLevel].GameLaps.ToString();
 		challenge_butt[10].GetComponent<GUITexture>().texture = race_type[challengelist.levels[ChallengeLevel].game_type];
 		// Integer percentage: 3 passed out of 8 gives 300 / 8 = 37.
-		challenge_butt[11].GetComponent<GUIText>().text = ((int)(ChallengePassed*100/challengelist.levels.Length)).ToString();
+		challenge_butt[11].GetComponent<GUIText>().text = (ChallengePassed*100/challengelist.levels.Length).ToString();
 		challenge_butt[13].GetComponent<GUITexture>().enabled = false;
 		
 		challenge_butt[8].GetComponent<GUITexture>().enabled = false;

@@ -8,7 +8,7 @@ public partial class menus : UnityEngine.MonoBehaviour {
     /// </summary>
     public virtual void Update() {
         // Menu Controls Section
-        int a = new int();
+        int a = 0;
         // Unity's equality check reports a destroyed object as null, so the spin stops once the
         // car has been destroyed. This also skips frames where no car exists, such as the options
         // screens.
