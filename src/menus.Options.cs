@@ -178,9 +178,9 @@ public partial class menus : MonoBehaviour {
 	/// </summary>
 	public virtual int GetControl() {
 		for (int kc=1; kc < 350; kc++){//get input
-		  // Keys win over axes. The first released key code in 1..349 is returned, but code 27
-		  // (Escape) is never accepted.
-		  if (Input.GetKeyUp((KeyCode)kc) && kc != 27) {return kc;}
+		  // Keys win over axes. The first released key code in 1..349 is returned, but Escape is
+		  // never accepted.
+		  if (Input.GetKeyUp((KeyCode)kc) && (KeyCode)kc != KeyCode.Escape) {return kc;}
 		}
 		// An axis counts only when it is more than 0.5 away from its rest value. Axis12 and Axis13
 		// are compared raw, and only in the positive direction.

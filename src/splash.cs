@@ -18,7 +18,7 @@ public class splash : MonoBehaviour
     }
     public virtual void Awake()
     {
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
     }
     public virtual void Start()
     {

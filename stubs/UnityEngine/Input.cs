@@ -9,6 +9,7 @@ namespace UnityEngine
     /// </summary>
     public enum KeyCode
     {
+        Return = 13,
         Escape = 27,
         UpArrow = 273,
         DownArrow = 274,
@@ -16,6 +17,8 @@ namespace UnityEngine
         LeftArrow = 276,
         JoystickButton0 = 330,
         JoystickButton1 = 331,
+        JoystickButton2 = 332,
+        JoystickButton3 = 333,
         Joystick1Button4 = 354,
         Joystick1Button5 = 355,
         Joystick1Button6 = 356,
