@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 [Serializable]
 public class keytest : MonoBehaviour
@@ -25,13 +24,13 @@ public class keytest : MonoBehaviour
             if (Input.GetKey((KeyCode)key))
             {
                 lastKey = key;
-                GUI.Box(new Rect(200f, row * 30, 200f, 30f), RuntimeServices.op_Addition("key=", lastKey).ToString());
+                GUI.Box(new Rect(200f, row * 30, 200f, 30f), "key=" + lastKey);
                 row++;
             }
             key++;
         }
         // Shows only the highest-numbered held key, or 0 when none is held.
-        GUI.Box(new Rect(0f, 0f, 200f, 30f), RuntimeServices.op_Addition("key=", lastKey).ToString());
+        GUI.Box(new Rect(0f, 0f, 200f, 30f), "key=" + lastKey);
         // Axis names must exist in the Input Manager settings, otherwise GetAxis throws.
         GUI.Box(new Rect(0f, 30f, 200f, 30f), Input.GetAxis("Horizontal").ToString());
         GUI.Box(new Rect(0f, 60f, 200f, 30f), Input.GetAxis("Vertical").ToString());
