@@ -92,20 +92,23 @@ public class Host
     {
         foreach (MonoBehaviour script in Scripts())
             if (script.enabled && started.Add(script)) Send(script, "Start");
-        foreach (string message in new[] { "FixedUpdate", "Update", "OnGUI Layout", "OnGUI Repaint" })
+        SendEnabled("FixedUpdate");
+        SendEnabled("Update");
+        foreach (EventType pass in new[] { EventType.Layout, EventType.Repaint })
         {
-            string[] words = message.Split(' ');
-            if (words.Length > 1)
-            {
-                GUI.Drawn.Clear();
-                Event.current.type = (EventType)Enum.Parse(typeof(EventType), words[1]);
-            }
-            foreach (MonoBehaviour script in Scripts())
-                if (script != null && script.enabled) Send(script, words[0]);
+            GUI.Drawn.Clear();
+            Event.current.type = pass;
+            SendEnabled("OnGUI");
         }
         Input.EndFrame();
         Time.time += 1f / 30;
         AfterFrame();
+    }
+
+    void SendEnabled(string message)
+    {
+        foreach (MonoBehaviour script in Scripts())
+            if (script != null && script.enabled) Send(script, message);
     }
 
     void AfterFrame()
